@@ -1,0 +1,43 @@
+// Stand-in for the Android in-app billing plugin: the store answers unpaid. Every purchase fails and
+// a restore finds nothing; only a test's own call of purchaseSucceeded raises a success.
+using System;
+using UnityEngine;
+
+public static class IABAndroid
+{
+	public static void init(string publicKey)
+	{
+		Engine.Print("[store] init");
+	}
+
+	public static void purchaseProduct(string productId)
+	{
+		Engine.Print("[store] purchase " + productId + ": not paid");
+		IABAndroidManager.purchaseFailed(productId);
+	}
+
+	public static void restoreTransactions()
+	{
+		Engine.Print("[store] restore: no purchases found");
+	}
+}
+
+public static class IABAndroidManager
+{
+	public static event Action<string, string> purchaseSucceededEvent;
+	public static event Action<string, string> purchaseFailedEvent;
+
+	internal static void purchaseFailed(string productId)
+	{
+		if (purchaseFailedEvent != null)
+			purchaseFailedEvent(productId, "not paid");
+	}
+
+	// For tests only: the store reports productId as paid.
+	public static void purchaseSucceeded(string productId)
+	{
+		Engine.Print("[store] paid " + productId);
+		if (purchaseSucceededEvent != null)
+			purchaseSucceededEvent(productId, string.Empty);
+	}
+}
