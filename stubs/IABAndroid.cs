@@ -1,10 +1,12 @@
 // Stand-in for the Android in-app billing plugin: the store answers unpaid. Every purchase fails and
-// a restore finds nothing; only a test's own call of purchaseSucceeded raises a success.
+// a restore finds nothing; only a test's own call of purchaseSucceeded reports the last one paid.
 using System;
 using UnityEngine;
 
 public static class IABAndroid
 {
+	internal static string lastProduct;
+
 	public static void init(string publicKey)
 	{
 		Engine.Print("[store] init");
@@ -12,6 +14,7 @@ public static class IABAndroid
 
 	public static void purchaseProduct(string productId)
 	{
+		lastProduct = productId;
 		Engine.Print("[store] purchase " + productId + ": not paid");
 		IABAndroidManager.purchaseFailed(productId);
 	}
@@ -33,11 +36,11 @@ public static class IABAndroidManager
 			purchaseFailedEvent(productId, "not paid");
 	}
 
-	// For tests only: the store reports productId as paid.
-	public static void purchaseSucceeded(string productId)
+	// For tests only: the store reports the last purchase asked for as paid after all.
+	public static void purchaseSucceeded()
 	{
-		Engine.Print("[store] paid " + productId);
+		Engine.Print("[store] paid " + IABAndroid.lastProduct);
 		if (purchaseSucceededEvent != null)
-			purchaseSucceededEvent(productId, string.Empty);
+			purchaseSucceededEvent(IABAndroid.lastProduct, string.Empty);
 	}
 }
