@@ -115,7 +115,7 @@ public static partial class Scenes
 			for (int i = 0; i < 14; i++)
 			{
 				int n = g * 14 + i + 1;
-				GameObject icon = Sprite("l" + n, picker.boards[g].transform, -18 + 6 * (i % 7), i < 7 ? 5 : -3);
+				GameObject icon = Sprite("l" + n, picker.boards[g].transform, -15 + 5 * (i % 7), i < 7 ? 5 : -3);
 				Box(icon, 4, 4);
 				Hidden("open" + n, icon.transform, 0, 0).gameObject.AddComponent<Animation2D>();
 				Hidden("done" + n, icon.transform, 0, 0).gameObject.AddComponent<Animation2D>();
