@@ -24,7 +24,7 @@ public static partial class Scenes
 
 		// main
 		Transform main = board[0];
-		menu.cheatActivator = Sprite("logo", main, 0, 12).AddComponent<ObserverCollider>();
+		menu.cheatActivator = Sprite("gameLogo", main, 0, 12).AddComponent<ObserverCollider>();
 		Box(menu.cheatActivator.gameObject, 6, 3);
 		button("play", 0, 0, 6);
 		button("options", 0, 0, 0);

@@ -154,6 +154,9 @@ public static partial class Scenes
 		button("freeYes", menu.shopBgFreeVersion.transform, 5, -2);
 		foreach (string n in new[] { "shopHints", "shopHints25", "shopHints50", "freeNo", "freeYes" })
 			b[n].collider.enabled = false;
+		// MenuInGameScript turns these on in the free version only.
+		menu.shopBgFreeVersion.SetActiveRecursively(false);
+		menu.textForFreeVersion[0].active = false;
 		HelpHintsScript help = Sprite("helpHints", null, 1, -40, -19).AddComponent<HelpHintsScript>();
 		help.bParks = true;
 		help.parks = Text("helpParks", help.transform, 0, 4, "Use a hint?").gameObject;

@@ -171,6 +171,7 @@ public class MenuInGameScript : MonoBehaviour {
 		gameScript.TrafionoWContinue(2);
 		noHintsScript.Hide();
 		bClickNavi = true;
+		bShopHintsOn = false;
 		navigationButtonPosScript.state = NavigationButtonPosScript.State.show;
 		buttons[(int)(Button.shopHints)].renderer.enabled = false;
 		buttons[(int)(Button.shopHints25)].collider.enabled = false;

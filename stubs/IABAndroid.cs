@@ -9,6 +9,7 @@ public static class IABAndroid
 
 	public static void init(string publicKey)
 	{
+		lastProduct = null;
 		Engine.Print("[store] init");
 	}
 
@@ -39,8 +40,10 @@ public static class IABAndroidManager
 	// For tests only: the store reports the last purchase asked for as paid after all.
 	public static void purchaseSucceeded()
 	{
-		Engine.Print("[store] paid " + IABAndroid.lastProduct);
-		if (purchaseSucceededEvent != null)
-			purchaseSucceededEvent(IABAndroid.lastProduct, string.Empty);
+		string productId = IABAndroid.lastProduct;
+		IABAndroid.lastProduct = null;
+		Engine.Print(productId == null ? "[store] no purchase was asked for" : "[store] paid " + productId);
+		if (productId != null && purchaseSucceededEvent != null)
+			purchaseSucceededEvent(productId, string.Empty);
 	}
 }
