@@ -143,6 +143,37 @@ public class PanoramaTests : GameTest
 	}
 
 	[Fact]
+	public void TheNextLevelInTheFullVersionStaysInAnUnfinishedGroup()
+	{
+		PlayWithCheats(3);
+		MenuInGameScript menu = Obj("scripts").GetComponent<MenuInGameScript>();
+		foreach (int[] c in new[] { new[] { 14, 1 }, new[] { 20, 21 }, new[] { 28, 1 }, new[] { 56, 1 } })
+		{
+			ChooseLevelScript.currentLevel = c[0];
+			menu.PlayNextLevel();
+			Assert.Equal(c[1], ChooseLevelScript.currentLevel);
+		}
+		for (int i = 1; i <= 14; i++)
+			PlayerPrefs.SetInt("l" + i, 1);
+		ChooseLevelScript.currentLevel = 14;
+		menu.PlayNextLevel();
+		Assert.Equal(15, ChooseLevelScript.currentLevel);
+		Assert.Equal(1, PlayerPrefs.GetInt("group1"));
+	}
+
+	[Fact]
+	public void AGroupsEndPopUpShowsOnlyTheFirstTime()
+	{
+		for (int i = 1; i <= 14; i++)
+			PlayerPrefs.SetInt("l" + i, 1);
+		PlayerPrefs.SetInt("showGroup1", 1);
+		PlayWithCheats(14);
+		Do("tap btn_cheat", "wait 1");
+		Assert.True(Obj("popEnd0").active);
+		Assert.False(Obj("popEnd1").active);
+	}
+
+	[Fact]
 	public void TheNoHintsPanelSellsHintsAndTheFullVersion()
 	{
 		PlayerPrefs.SetInt("hintCounterLimit", 7);

@@ -267,7 +267,7 @@ namespace UnityEngine
 		public static float smoothDeltaTime { get { return Engine.step; } }
 	}
 
-	public enum KeyCode { None, Escape, Return, Space }
+	public enum KeyCode { None, Escape }
 
 	public static class Input
 	{
@@ -324,7 +324,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum SystemLanguage { English, German, Polish, Other }
+	public enum SystemLanguage { English, German, Polish }
 
 	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 
