@@ -326,7 +326,7 @@ namespace UnityEngine
 
 	public enum SystemLanguage { English, German, Polish }
 
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+	public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
 	public static class Application
 	{

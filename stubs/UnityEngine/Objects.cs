@@ -235,11 +235,6 @@ namespace UnityEngine
 				}
 				return sharedMaterial;
 			}
-			set
-			{
-				sharedMaterial = value;
-				instanced = true;
-			}
 		}
 	}
 
@@ -361,7 +356,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Transform transform;
-		public Collider collider;
 	}
 
 	public static class Physics
@@ -377,7 +371,7 @@ namespace UnityEngine
 					continue;
 				Vector3 p = go.transform.position, s = go.transform.lossyScale;
 				if (Math.Abs(ray.origin.x - p.x) <= Math.Abs(c.size.x * s.x) / 2 && Math.Abs(ray.origin.y - p.y) <= Math.Abs(c.size.y * s.y) / 2)
-					hits.Add(new RaycastHit { transform = go.transform, collider = c });
+					hits.Add(new RaycastHit { transform = go.transform });
 			}
 			return hits.ToArray();
 		}
