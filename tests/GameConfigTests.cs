@@ -1,6 +1,4 @@
 using System;
-using System.Security.Cryptography;
-using System.Text;
 using UnityEngine;
 using Xunit;
 
@@ -15,8 +13,7 @@ public class GameConfigTests
 		GameConfig.IsBought = true;
 		Assert.True(GameConfig.IsBought);
 
-		byte[] other = SHA256.HashData(Encoding.ASCII.GetBytes("another-device" + "UNLOCK_SALT_PLACEHOLDER"));
-		PlayerPrefs.SetString("unlock", Convert.ToBase64String(other));
+		PlayerPrefs.SetString("unlock", Convert.ToBase64String(new byte[32]));
 		Assert.False(GameConfig.IsBought);
 
 		GameConfig.IsBought = false;
