@@ -45,13 +45,12 @@ public class InstructionsScript : MonoBehaviour {
 			currentInstruction++;
 		}
 		
-		// Only one branch runs per call. With three pages, index 1 enables the left arrow but
-		// never re-enables the right one, so step-by-step updates rely on the page count.
+		// The left and the right arrow are set apart, so a middle page shows both.
 		if(currentInstruction == 0)
 			leftArrow.enabled = false;
 		else if(currentInstruction == 1)
 			leftArrow.enabled = true;
-		else if(currentInstruction == button.Length-1)
+		if(currentInstruction == button.Length-1)
 			rightArrow.enabled = false;
 		else if(currentInstruction == button.Length-2)
 			rightArrow.enabled = true;		
@@ -67,7 +66,7 @@ public class InstructionsScript : MonoBehaviour {
 			leftArrow.enabled = false;
 		else if(currentInstruction == 1)
 			leftArrow.enabled = true;
-		else if(currentInstruction == button.Length-1)
+		if(currentInstruction == button.Length-1)
 			rightArrow.enabled = false;
 		else if(currentInstruction == button.Length-2)
 			rightArrow.enabled = true;		

@@ -255,6 +255,8 @@ public class MenuInGameScript : MonoBehaviour {
 	{
 	IABAndroidManager.purchaseFailedEvent -= HandleIABAndroidManagerpurchaseFailedEvent;
   	IABAndroidManager.purchaseSucceededEvent -= HandleIABAndroidManagerpurchaseSucceededEvent;	
+	EtceteraAndroidManager.alertCancelledEvent -= HandleEtceteraAndroidManageralertCancelledEvent;
+	EtceteraAndroidManager.alertButtonClickedEvent -= HandleEtceteraAndroidManageralertButtonClickedEvent;
 	}
 	
 	void ButtonDown(ObserverTouch touch)
@@ -765,7 +767,7 @@ public class MenuInGameScript : MonoBehaviour {
 			(groupLogoTryby[1].transform.GetComponent(typeof(LightGroupLogoScript)) as LightGroupLogoScript).enabled = true; 
 			PlayerPrefs.SetInt("lightLogo2",1);
 		}
-		if(chooseLevelScript.SetAvailableGroup(28,42)
+		if(chooseLevelScript.SetAvailableGroup(29,42)
 		 && PlayerPrefs.GetInt("lightLogo3") == 0)
 		{
 			(groupLogoTryby[2].transform.GetComponent(typeof(LightGroupLogoScript)) as LightGroupLogoScript).enabled = true; 
@@ -790,7 +792,7 @@ public class MenuInGameScript : MonoBehaviour {
 		{
 			groupLogoTryby[1].enabled = true;
 		}
-		if(chooseLevelScript.SetAvailableGroup(28,42))
+		if(chooseLevelScript.SetAvailableGroup(29,42))
 		{
 			groupLogoTryby[2].enabled = true;
 		}
@@ -1021,10 +1023,10 @@ public class MenuInGameScript : MonoBehaviour {
 				}
 			}
 		}
-		else if(!chooseLevelScript.SetAvailableGroup(28,42))
+		else if(!chooseLevelScript.SetAvailableGroup(29,42))
 		{
-			if(level<28 || level >=43)
-			level=28;
+			if(level<29 || level >=43)
+			level=29;
 			
 			for(int i=0 ; i<4 ; i++)
 			{
@@ -1045,7 +1047,7 @@ public class MenuInGameScript : MonoBehaviour {
 				else
 				{
 				if(i==42)
-					i=27;
+					i=28;
 				if(i==ChooseLevelScript.currentLevel)
 				{
 					ChooseLevelScript.currentLevel=56;
@@ -1313,6 +1315,8 @@ public class MenuInGameScript : MonoBehaviour {
 		}
 		
 		if (Input.GetKeyDown (KeyCode.Escape)) {
+			EtceteraAndroidManager.alertButtonClickedEvent -= HandleEtceteraAndroidManageralertButtonClickedEvent;
+			EtceteraAndroidManager.alertCancelledEvent -= HandleEtceteraAndroidManageralertCancelledEvent;
 			EtceteraAndroidManager.alertButtonClickedEvent += HandleEtceteraAndroidManageralertButtonClickedEvent;
 			EtceteraAndroidManager.alertCancelledEvent += HandleEtceteraAndroidManageralertCancelledEvent;
 

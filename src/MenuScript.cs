@@ -155,6 +155,8 @@ public class MenuScript : MonoBehaviour
 		IABAndroidManager.purchaseFailedEvent -= HandleIABAndroidManagerpurchaseFailedEvent;
 		IABAndroidManager.purchaseSucceededEvent -= HandleIABAndroidManagerpurchaseSucceededEvent;
 		ChartBoostAndroidManager.didFinishMoreAppsEvent -= HandleChartBoostManagerdidFinishMoreAppsEvent;
+		EtceteraAndroidManager.alertCancelledEvent -= HandleEtceteraAndroidManageralertCancelledEvent;
+		EtceteraAndroidManager.alertButtonClickedEvent -= HandleEtceteraAndroidManageralertButtonClickedEvent;
 		
 		foreach( ObserverCollider o in buttons )
 		{
@@ -1648,6 +1650,8 @@ public class MenuScript : MonoBehaviour
 		
 		if(Input.GetKeyDown(KeyCode.Escape))
 		{
+			EtceteraAndroidManager.alertButtonClickedEvent -= HandleEtceteraAndroidManageralertButtonClickedEvent;
+			EtceteraAndroidManager.alertCancelledEvent -= HandleEtceteraAndroidManageralertCancelledEvent;
 			EtceteraAndroidManager.alertButtonClickedEvent += HandleEtceteraAndroidManageralertButtonClickedEvent;
 			EtceteraAndroidManager.alertCancelledEvent += HandleEtceteraAndroidManageralertCancelledEvent;
 			

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -154,6 +155,14 @@ public class MenuTests : GameTest
 		Do("swipe right");
 		Assert.Equal(0, pages.currentInstruction);
 		Assert.False(Shown("btn_instructionsLeft"));
+		// with three pages, back from the last to the middle one shows the right arrow again
+		Do("tap !!back_instr");
+		pages.button = pages.button.Take(3).ToArray();
+		Do("tap btn_instructions", "tap btn_instructionsRight", "tap btn_instructionsRight");
+		Assert.False(Shown("btn_instructionsRight"));
+		Do("tap btn_instructionsLeft");
+		Assert.Equal(1, pages.currentInstruction);
+		Assert.True(Shown("btn_instructionsRight"));
 	}
 
 	[Fact]
